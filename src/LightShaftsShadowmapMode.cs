@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Order sets the underlying values; reordering changes stored selections.
+/// </summary>
+public enum LightShaftsShadowmapMode { Dynamic, Static}
