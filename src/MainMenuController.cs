@@ -49,9 +49,11 @@ public class MainMenuController : MonoBehaviour
 				}
 				if(hit.collider.tag== "rate")
 				{
+					Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
 				}
 				if(hit.collider.tag== "moreapps")
 				{
+					Application.OpenURL("market://search?q=pub:" + Application.companyName);
 				}
 			}
 			
