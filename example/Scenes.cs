@@ -12,6 +12,8 @@ public static class Scenes
 		{
 			case "SplashScreen": SplashScreen(); break;
 			case "MainMenu": MainMenu(); break;
+			case "LevelScreen": LevelScreen(); break;
+			case "SelectLevel": SelectLevel(); break;
 		}
 	}
 
@@ -67,5 +69,45 @@ public static class Scenes
 		live.target = car;
 		live.translateX = 0.2f;
 		live.y = 1;
+	}
+
+	/// <summary>Level N's button: five a row, two rows.</summary>
+	static Vector3 LevelPosition(int n) { return new Vector3(160 + (n - 1) % 5 * 240, 520 - (n - 1) / 5 * 200, 0); }
+
+	static void LevelScreen()
+	{
+		Camera("Main Camera", "MainCamera");
+		var levels = Make("LevelsScript", 0, 0).AddComponent<LevelsScript>();
+		levels.levelLockIcons = new GameObject[10];
+		levels.levelHighlighters = new GameObject[10];
+		for (int n = 1; n <= 10; n++)
+		{
+			Vector3 at = LevelPosition(n);
+			Button("Level" + n, "Untagged", at.x, at.y);
+			levels.levelLockIcons[n - 1] = Make("Lock" + n, at.x, at.y, -1);
+			levels.levelHighlighters[n - 1] = Make("Highlighter" + n, at.x, at.y, 1);
+		}
+		levels.nextButton = Button("Next", "NextButton", 1180, 60);
+		levels.nextButton.SetActive(false);
+		Button("Back", "backbutton", 100, 60);
+		Button("Home", "HomeButton", 260, 60);
+		Make("Background", 0, 360, 100).AddComponent<LevelsBackgroundSmoothMovement>();
+	}
+
+	static void SelectLevel()
+	{
+		var camera = Camera("Main Camera", "MainCamera");
+		var levels = Make("Levels", 0, 0);
+		for (int n = 1; n <= 10; n++)
+		{
+			Vector3 at = LevelPosition(n);
+			var level = Make("Level" + n, at.x, at.y, 0, levels);
+			level.transform.localScale = new Vector3(120, 60, 1);
+			Make("Lock" + n, at.x, at.y, -1, level);
+		}
+		Button("BackButton", "Untagged", 100, 60);
+		var select = Make("SelectLevel", 0, 0).AddComponent<SelectLevel>();
+		select.levels = levels;
+		select.hudcamera = camera;
 	}
 }

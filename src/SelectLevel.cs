@@ -87,18 +87,17 @@ public class SelectLevel : MonoBehaviour
 				case "Level4":
 					levelchanger(4,"level 4");break;
 				case "Level5":
-					// Scene names vary in case and spacing. Each must match a scene name exactly.
-					levelchanger(5,"Level 5");break;
+					levelchanger(5,"level 5");break;
 				case "Level6":
-					levelchanger(6,"Level6");break;
+					levelchanger(6,"level 6");break;
 				case "Level7":
-					levelchanger(7,"Level7");break;
+					levelchanger(7,"level 7");break;
 				case "Level8":
-					levelchanger(8,"Level8");break;
+					levelchanger(8,"level 8");break;
 				case "Level9":
-					levelchanger(9,"Level9");break;
+					levelchanger(9,"level 9");break;
 				case "Level10":
-					levelchanger(10,"Level10");break;
+					levelchanger(10,"level 10");break;
 				}
 			}
 		}               
