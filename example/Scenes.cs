@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +16,7 @@ public static class Scenes
 			case "MainMenu": MainMenu(); break;
 			case "LevelScreen": LevelScreen(); break;
 			case "SelectLevel": SelectLevel(); break;
+			default: Level(int.Parse(name.Substring("level ".Length))); break;
 		}
 	}
 
@@ -109,5 +112,70 @@ public static class Scenes
 		var select = Make("SelectLevel", 0, 0).AddComponent<SelectLevel>();
 		select.levels = levels;
 		select.hudcamera = camera;
+	}
+
+	/// <summary>A hidden panel of buttons, given as name and tag pairs, one under another.</summary>
+	static GameObject Panel(string name, params string[] buttons)
+	{
+		var panel = Make(name, 0, 0);
+		for (int i = 0; i < buttons.Length; i += 2)
+			Button(buttons[i], buttons[i + 1], 640, 460 - 50 * i, panel);
+		panel.SetActive(false);
+		return panel;
+	}
+
+	static GameObject Box(string name, string tag, float x, float z, Vector3 size, bool trigger = false)
+	{
+		var o = Make(name, x, 0, z);
+		o.tag = tag;
+		o.transform.localScale = size;
+		o.AddComponent<BoxCollider>().isTrigger = trigger;
+		return o;
+	}
+
+	static void Level(int levelno)
+	{
+		Make("Broadcaster", 0, 0).AddComponent<EventBroadcaster>();
+		var prefabs = Make("Prefabs", 0, 0);
+		prefabs.SetActive(false);
+		var game = Make("GameController", 0, 0).AddComponent<GameController>();
+		game.levelno = levelno;
+		game.digits = new[] { "3", "2", "1", "GO" }.Select(digit =>
+		{
+			var o = Make(digit, 0, 0, 0, prefabs);
+			o.AddComponent<TextMesh>().text = digit;
+			return o;
+		}).ToArray();
+		game.hudcamera = Camera("HudCamera");
+		game.skipbutton = Button("Skip", "skip", 1180, 660);
+		game.pausebutton = Button("Pause", "pausebutton", 100, 660);
+		game.pausebutton.SetActive(false);
+		game.paddles = Make("Paddles", 640, 100);
+		game.timevalue = Make("Timer", 640, 680);
+		game.timetaken = game.timevalue.AddComponent<TextMesh>();
+		game.pausemenu = Panel("PauseMenu", "Resume", "resume", "MainMenu", "mainmenu", "Retry", "retry");
+		game.LevelEnd = Panel("LevelEnd", "Next", "nextbutton", "MainMenu", "mainmenu", "Retry", "retry");
+		game.gameover = Panel("GameOver", "Retry", "retry", "MainMenu", "mainmenu");
+
+		// The path comes before its camera, so PathWay gathers its nodes before Way_Points starts.
+		var path = Make("Path", -1000, 10, 0).AddComponent<PathWay>();
+		path.isCircular = true;
+		for (int n = 0; n < 8; n++)
+			Make("Node" + n, -1000 + 60 * (float)Math.Cos(n * Math.PI / 4), 10, 60 * (float)Math.Sin(n * Math.PI / 4), path.gameObject);
+		game.pathcamera = Make("PathCamera", -1000, 10, -60).AddComponent<Camera>();
+		var way = game.pathcamera.gameObject.AddComponent<Way_Points>();
+		way.path = path;
+		way.objectToMoveTowards = path.transform.GetChild(0);
+		way.isCustomStart = true;
+		way.speed = 30;
+		way.turnSpeed = 3;
+
+		var car = Box("Car", "Untagged", -500, 0, new Vector3(2, 1, 4)).AddComponent<carcollision>();
+		car.fireworks = Make("Fireworks", -500, 5, 100);
+		car.fireworks2 = Make("Fireworks2", -500, 5, 100);
+		car.Paddles = game.paddles;
+		car.explosion = Make("Explosion", 0, 0, 0, prefabs);
+		Box("FinishLine", "finishline", -500, 100, new Vector3(20, 5, 1), true);
+		Box("Wall", "crash", -530, 0, new Vector3(1, 5, 200));
 	}
 }

@@ -39,6 +39,7 @@ public class GameController : MonoBehaviour
 
 		Constants.isGameOver = false;
 		Constants.isGamePaused = false;
+		Constants.IsLevelCompleted = false;
 
 		timevalue.SetActive(false);
 	}
@@ -64,9 +65,8 @@ public class GameController : MonoBehaviour
 		// completed, the game is over or the game is paused.
 		if (timeover && !Constants.IsLevelCompleted && !Constants.isGameOver && !Constants.isGamePaused)
 		{
-			// Adds one each frame. Example: after 75 frames, time is 75 and the text shows
-			// 00:01:15.
-			time = time + 1 *1;
+			// Adds the frame's game time. Example: after 75 s of play, the text shows 00:01:15.
+			time = time + Time.deltaTime;
 			var t = System.TimeSpan.FromSeconds(time);
 			timerFormatted = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 

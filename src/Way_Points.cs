@@ -11,7 +11,7 @@ public class Way_Points : MonoBehaviour
 	public bool isCustomStart;
 	bool follow =true;		
 	
-	void start()
+	void Start()
 	{
 		follow = false; 
 		Debug.Log("TrainWayPointFollow starts");
