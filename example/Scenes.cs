@@ -28,14 +28,18 @@ public static class Scenes
 		return o;
 	}
 
+	static BoxCollider Box(string name, string tag, Vector3 at, Vector3 size, GameObject parent = null)
+	{
+		var o = Make(name, at.x, at.y, at.z, parent);
+		o.tag = tag;
+		o.transform.localScale = size;
+		return o.AddComponent<BoxCollider>();
+	}
+
 	/// <summary>A tappable HUD button: a 120x60 box.</summary>
 	static GameObject Button(string name, string tag, float x, float y, GameObject parent = null)
 	{
-		var o = Make(name, x, y, 0, parent);
-		o.tag = tag;
-		o.transform.localScale = new Vector3(120, 60, 1);
-		o.AddComponent<BoxCollider>();
-		return o;
+		return Box(name, tag, new Vector3(x, y, 0), new Vector3(120, 60, 1), parent).gameObject;
 	}
 
 	static Camera Camera(string name, string tag = "Untagged")
@@ -124,15 +128,6 @@ public static class Scenes
 		return panel;
 	}
 
-	static GameObject Box(string name, string tag, float x, float z, Vector3 size, bool trigger = false)
-	{
-		var o = Make(name, x, 0, z);
-		o.tag = tag;
-		o.transform.localScale = size;
-		o.AddComponent<BoxCollider>().isTrigger = trigger;
-		return o;
-	}
-
 	static void Level(int levelno)
 	{
 		Make("Broadcaster", 0, 0).AddComponent<EventBroadcaster>();
@@ -170,12 +165,12 @@ public static class Scenes
 		way.speed = 30;
 		way.turnSpeed = 3;
 
-		var car = Box("Car", "Untagged", -500, 0, new Vector3(2, 1, 4)).AddComponent<carcollision>();
+		var car = Box("Car", "Untagged", new Vector3(-500, 0, 0), new Vector3(2, 1, 4)).gameObject.AddComponent<carcollision>();
 		car.fireworks = Make("Fireworks", -500, 5, 100);
 		car.fireworks2 = Make("Fireworks2", -500, 5, 100);
 		car.Paddles = game.paddles;
 		car.explosion = Make("Explosion", 0, 0, 0, prefabs);
-		Box("FinishLine", "finishline", -500, 100, new Vector3(20, 5, 1), true);
-		Box("Wall", "crash", -530, 0, new Vector3(1, 5, 200));
+		Box("FinishLine", "finishline", new Vector3(-500, 0, 100), new Vector3(20, 5, 1)).isTrigger = true;
+		Box("Wall", "crash", new Vector3(-530, 0, 0), new Vector3(1, 5, 200));
 	}
 }

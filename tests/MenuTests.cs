@@ -45,7 +45,7 @@ public class MenuTests : Play
 		Assert.True((camera.position - before).magnitude > 10);
 		Assert.InRange(new Vector3(offset.x, 0, offset.z).magnitude, 15, 16);
 		// It looks at the point y = 1 above the car.
-		Assert.InRange((camera.forward - (offset + Vector3.up).normalized).magnitude, 0, 0.02f);
+		Assert.InRange((camera.forward - (offset + new Vector3(0, 1, 0)).normalized).magnitude, 0, 0.02f);
 	}
 
 	[Fact]
