@@ -63,7 +63,7 @@ namespace UnityEngine
 		/// <summary>The first active object of that name.</summary>
 		public static GameObject Find(string name)
 		{
-			return Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+			return Host.ActiveObjects.FirstOrDefault(o => o.name == name);
 		}
 
 		/// <summary>Calls the named method on every MonoBehaviour of this object that has it.</summary>

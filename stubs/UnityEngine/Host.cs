@@ -94,7 +94,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Colliders()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>());
+			return ActiveObjects.SelectMany(o => o.components.OfType<Collider>());
 		}
 
 		/// <summary>Sends the enter messages for each pair of boxes that overlap now and did not last frame.</summary>

@@ -12,7 +12,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				return Host.objects.Where(o => o.activeInHierarchy && o.tag == "MainCamera")
+				return Host.ActiveObjects.Where(o => o.tag == "MainCamera")
 					.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 			}
 		}
