@@ -47,8 +47,9 @@ public class Way_Points : MonoBehaviour
 
 	void checkAndChangeNextNode()
 	{
-		// Getting within 2 units of the current node makes the next node the target.
-		if((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2)
+		// Getting within 2 units of the current node makes the next node the target; the last node
+		// stays the target.
+		if(currentNodeIndex < path.nodes.Length -1 && (transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2)
 		{	
 			currentNodeIndex++;
 			objectToMoveTowards = path.nodes[currentNodeIndex];

@@ -29,6 +29,16 @@ public class RaceTests : Play
 	}
 
 	[Fact]
+	public void PathCameraStopsAtTheLastNodeOfAnOpenPath()
+	{
+		Start("level 2");
+		GameObject.Find("Path").GetComponent<PathWay>().isCircular = false;
+		string printed = Run("wait 14.9");
+		Assert.DoesNotContain("Exception", printed);
+		Assert.Equal(7, GameObject.Find("PathCamera").GetComponent<Way_Points>().currentNodeIndex);
+	}
+
+	[Fact]
 	public void SkipCutsToTheCountdownAndAlternatesAds()
 	{
 		bool unityAds = Start("level 1", "tap Skip").Contains("ad: Unity Ads");
