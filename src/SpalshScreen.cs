@@ -11,8 +11,8 @@ public class SpalshScreen : MonoBehaviour {
 		Invoke("loadMenuLevel",2);
 		iTween.FadeTo(logo,1,1);
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	void loadMenuLevel ()
 	{
