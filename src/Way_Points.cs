@@ -7,7 +7,7 @@ public class Way_Points : MonoBehaviour
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex;
-	private Transform currentNodeTrasform;
+	private Transform currentNodeTransform;
 	public bool isCustomStart;
 	bool follow =true;		
 	
@@ -19,7 +19,7 @@ public class Way_Points : MonoBehaviour
 			setCustomStartNode(objectToMoveTowards.gameObject);
 		}
 		else {
-			currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+			currentNodeTransform = path.nodes [currentNodeIndex].transform;
 		}
 	}
 
@@ -60,7 +60,7 @@ public class Way_Points : MonoBehaviour
 		{
 			currentNodeIndex = 0 ;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
-			currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+			currentNodeTransform = path.nodes [currentNodeIndex].transform;
 		}
 	}
 
@@ -73,7 +73,7 @@ public class Way_Points : MonoBehaviour
 		path = path_;
 		currentNodeIndex = 0 ;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
-		currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+		currentNodeTransform = path.nodes [currentNodeIndex].transform;
 		follow = false ;					
 	}
 
@@ -89,7 +89,7 @@ public class Way_Points : MonoBehaviour
 				Debug.Log("---->customNodeIndex:"+n);
 				currentNodeIndex = n ;
 				objectToMoveTowards = path.nodes[n];
-				currentNodeTrasform = objectToMoveTowards.transform;
+				currentNodeTransform = objectToMoveTowards.transform;
 				break;
 			}
 		}			
