@@ -44,12 +44,10 @@ public class Utils
 	public static void makeMultiresObject(Transform obj)
 	{
 		float x = obj.localScale.x;
-		float y = obj.localScale.y;
 		
-		float wrtY = x*640/960 * Screen.width/Screen.height;
-		float wrtX = y*960/640 * Screen.width/Screen.height;
+		float scaleX = x*640/960 * Screen.width/Screen.height;
 		
-		obj.localScale = new Vector3 (wrtY , obj.localScale.y , obj.localScale.z);  
+		obj.localScale = new Vector3 (scaleX , obj.localScale.y , obj.localScale.z);  
 		
 		float posX = obj.localPosition.x *640/960 * Screen.width/Screen.height;
 		
@@ -69,9 +67,7 @@ public class Utils
 	
 	public static float getMultiObjPosX(float x)
 	{
-		float posX = x *640/960 * Screen.width/Screen.height;
-		
-		return posX;	
+		return x *640/960 * Screen.width/Screen.height;
 	}
 	public static bool isInternetConnected()
 	{
