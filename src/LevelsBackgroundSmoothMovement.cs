@@ -31,8 +31,6 @@ public class LevelsBackgroundSmoothMovement : MonoBehaviour
 	{
 		if(Input.touchCount>0)
 		{
-			Touch touch = Input.GetTouch(0) ;
-			
 			x += Input.GetTouch(0).deltaPosition.x ;
 			y += Input.GetTouch(0).deltaPosition.y ;
 			// Only x drives the position. y is clamped and smoothed but never applied.
