@@ -70,7 +70,7 @@ public class GameController : MonoBehaviour
 			var t = System.TimeSpan.FromSeconds(time);
 			timerFormatted = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 
-			timetaken.text= string.Empty +timerFormatted;            
+			timetaken.text= timerFormatted;            
 		}
 		
 		if(Input.GetMouseButtonDown(0))
