@@ -10,10 +10,10 @@ public class MultiresolutionObject : MonoBehaviour
 
 		// Rects are authored for 960x640. Width and height both scale by screen height, so the
 		// texture keeps its aspect ratio.
-		texture.pixelInset=(new Rect(Utils.getX(texture.pixelInset.x),
-		                             Utils.getY(texture.pixelInset.y),
+		texture.pixelInset=new Rect(Utils.getX(texture.pixelInset.x),
+		                            Utils.getY(texture.pixelInset.y),
 
-		                             Utils.getY(texture.pixelInset.width),
-		                             Utils.getY(texture.pixelInset.height)));	
+		                            Utils.getY(texture.pixelInset.width),
+		                            Utils.getY(texture.pixelInset.height));	
 	}
 }
