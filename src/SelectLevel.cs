@@ -102,16 +102,16 @@ public class SelectLevel : MonoBehaviour
 			}
 		}               
 	}
-	IEnumerator PlayAnimation(string levelno ,int level)
+	IEnumerator PlayAnimation(string sceneName ,int level)
 	{
 		// The one-second delay happens before CurrentLevel is stored and the scene loads.
 		yield return new WaitForSeconds(1);
 		PlayerPrefs.SetInt("CurrentLevel",level);
-		Application.LoadLevel (levelno);
+		Application.LoadLevel (sceneName);
 	}
 	
-	void levelchanger (int a , string leveltextinfo)
+	void levelchanger (int level , string sceneName)
 	{
-		StartCoroutine(PlayAnimation(leveltextinfo,a));
+		StartCoroutine(PlayAnimation(sceneName,level));
 	}
 }
