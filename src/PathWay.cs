@@ -14,12 +14,12 @@ public class PathWay : MonoBehaviour
 	{
 		// GetComponentsInChildren returns this object first, so nodes are the descendants after
 		// it, in hierarchy order.
-		Transform[] T = GetComponentsInChildren<Transform>();
+		Transform[] transforms = GetComponentsInChildren<Transform>();
 		
-		nodes = new Transform[T.Length-1];
+		nodes = new Transform[transforms.Length-1];
 		for(int x=0; x < nodes.Length ; x++)
 		{
-			nodes[x]= T[x+1];
+			nodes[x]= transforms[x+1];
 		}
 	}
 	
